@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public partial class Gun : MonoBehaviour
+{
+
+
+
+
+
+  private void LateUpdate()
+  {
+    if(Input.GetMouseButtonDown(0)){
+      fireGun();
+    }
+  }
+
+  /// <summary>
+  /// Each left click spawns a bullet parented to the muzzle, pushes it forward and removes it after
+  /// ten seconds.
+  /// </summary>
+  void fireGun(){
+    GameObject standarBullet = Instantiate(bulletPrefab, muzzleLocation);
+    Rigidbody standardBulletRB = standarBullet.GetComponent<Rigidbody>();
+    standardBulletRB.AddForce(muzzleLocation.forward*30f, ForceMode.Impulse);
+    Destroy(standarBullet, 10);
+
+  }
+}
