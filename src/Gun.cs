@@ -2,8 +2,8 @@ using UnityEngine;
 
 public partial class Gun : MonoBehaviour
 {
-
-
+  public GameObject bulletPrefab;
+  public Transform muzzleLocation;
 
 
 

@@ -2,15 +2,15 @@ using UnityEngine;
 
 public partial class LerpScript : MonoBehaviour
 {
-
-
+  public Transform targetRot, targetPos;
+  Vector3 rotationOffset, positionOffset;
 
 
   void Start()
   {
     // Offsets are captured once at start, so later changes to the target keep this relative
     // placement.
-    rotationOffset = targetRot.rotation.eulerAngles - transform.rotation.eulerAngles;
+    rotationOffset = transform.rotation.eulerAngles - targetRot.rotation.eulerAngles;
     positionOffset = transform.position - targetPos.position;
   }
 

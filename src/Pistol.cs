@@ -2,8 +2,8 @@ using UnityEngine;
 
 public partial class Pistol : MonoBehaviour
 {
-
-
+  public GameObject bullet;
+  public Transform pistolMuzzleSocket;
 
   // Start is called before the first frame update
   void Start()
@@ -14,7 +14,7 @@ public partial class Pistol : MonoBehaviour
   // Update is called once per frame
   void Update()
   {
-      
+    if(Input.GetMouseButtonDown(0)) FirePistol();
   }
 
 

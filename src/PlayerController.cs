@@ -2,17 +2,18 @@ using UnityEngine;
 
 public partial class PlayerController : MonoBehaviour
 {
-
-
+  public float walkingSpeed, runningSpeed, jumpSpeed;
+  public Transform playerLocation;
   float lookSpeed = 2;
   float lookXLimit = 45;
   float rotationX;
   bool canMove = true;
-
-
-
-
-
+  public Camera playerCamera;
+  public LayerMask IsGrappleMask;
+  LineRenderer grappleLine;
+  Rigidbody playerRB;
+  SpringJoint springJoint;
+  Vector3 grapplePoint, rightMovement, forwardMovement;
   // Start is called before the first frame update
   void Start()
   {
