@@ -24,7 +24,7 @@ while (Console.ReadLine() is string frame) {
   GameObject.PlayFrame();
   var rope = player.GetComponent<SpringJoint>();
   Console.WriteLine($"velocities {string.Join(" ", GameObject.FindObjectsOfType<Rigidbody>().Select(body => Show(body.velocity)))} camera {Show(camera.transform.forward)} arms {Show(arms.transform.rotation.eulerAngles)}"
-    + $" {Show(arms.transform.position)} rope {(rope ? $"{rope.minDistance}-{rope.maxDistance}" : "none")} line {Show(line.positions[1])} cursor {Cursor.lockState}");
+    + $" {Show(arms.transform.position)} rope {(rope ? $"{rope.minDistance:0.##}-{rope.maxDistance:0.##}" : "none")} line {Show(line.positions[1])} cursor {Cursor.lockState}");
 }
 
 static string Show(Vector3 vector) => vector.ToString("0.##;-0.##;0");
