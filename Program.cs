@@ -23,7 +23,7 @@ while (Console.ReadLine() is string frame) {
   Input.frame = frame.Split(',', StringSplitOptions.TrimEntries);
   GameObject.PlayFrame();
   var rope = player.GetComponent<SpringJoint>();
-  Console.WriteLine($"velocities {string.Join(" ", GameObject.FindObjectsOfType<Rigidbody>().Select(body => Show(body.velocity)))} camera {Show(camera.transform.forward)} arms {Show(arms.transform.rotation.eulerAngles)}"
+  Console.WriteLine($"bodies {string.Join(" ", GameObject.FindObjectsOfType<Rigidbody>().Select(body => $"{Show(body.velocity)} at {Show(body.transform.position)}"))} camera {Show(camera.transform.forward)} arms {Show(arms.transform.rotation.eulerAngles)}"
     + $" {Show(arms.transform.position)} rope {(rope ? $"{rope.minDistance:0.##}-{rope.maxDistance:0.##}" : "none")} line {Show(line.positions[1])} cursor {Cursor.lockState}");
 }
 

@@ -15,11 +15,11 @@ public partial class Gun : MonoBehaviour
   }
 
   /// <summary>
-  /// Each left click spawns a bullet parented to the muzzle, pushes it forward and removes it after
+  /// Each left click spawns a bullet at the muzzle, pushes it forward and removes it after
   /// ten seconds.
   /// </summary>
   void fireGun(){
-    GameObject standarBullet = Instantiate(bulletPrefab, muzzleLocation);
+    GameObject standarBullet = Instantiate(bulletPrefab, muzzleLocation.position, muzzleLocation.rotation);
     Rigidbody standardBulletRB = standarBullet.GetComponent<Rigidbody>();
     standardBulletRB.AddForce(muzzleLocation.forward*30f, ForceMode.Impulse);
     Destroy(standarBullet, 10);

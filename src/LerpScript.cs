@@ -11,7 +11,7 @@ public partial class LerpScript : MonoBehaviour
     // Offsets are captured once at start, so later changes to the target keep this relative
     // placement.
     rotationOffset = transform.rotation.eulerAngles - targetRot.rotation.eulerAngles;
-    positionOffset = transform.position - targetPos.position;
+    positionOffset = Quaternion.Inverse(targetPos.rotation) * (transform.position - targetPos.position);
   }
 
 
@@ -19,6 +19,6 @@ public partial class LerpScript : MonoBehaviour
   private void LateUpdate()
   {
     transform.rotation = Quaternion.Euler(targetRot.rotation.eulerAngles + rotationOffset);
-    transform.position = targetPos.position + positionOffset;
+    transform.position = targetPos.position + targetPos.rotation * positionOffset;
   }
 }

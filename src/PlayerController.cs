@@ -100,7 +100,7 @@ public partial class PlayerController : MonoBehaviour
     forwardMovement = Input.GetAxisRaw("Vertical")* transform.forward;
 
     // The force uses the current walking speed, so sprint changes it directly.
-    playerRB.AddForce(rightMovement*walkingSpeed + forwardMovement*walkingSpeed, ForceMode.Acceleration);
+    playerRB.AddForce((rightMovement*walkingSpeed + forwardMovement*walkingSpeed)*Time.deltaTime, ForceMode.VelocityChange);
 
     if(canMove){
       // Pitch is clamped to plus or minus 45 degrees on the camera while yaw turns the whole body.

@@ -19,6 +19,7 @@ public static class UnityMaths
     public static Quaternion Euler(float x, float y, float z) => Quaternion.CreateFromYawPitchRoll(y * Degrees, x * Degrees, z * Degrees);
     public static Quaternion Euler(Vector3 angles) => Quaternion.Euler(angles.X, angles.Y, angles.Z);
     public Vector3 eulerAngles => Angles(Matrix4x4.CreateFromQuaternion(rotation));
+    public static Vector3 operator *(Quaternion turn, Vector3 point) => Vector3.Transform(point, turn);
   }
   static Vector3 Angles(Matrix4x4 turn) => new Vector3(MathF.Asin(-turn.M32), MathF.Atan2(turn.M31, turn.M33), MathF.Atan2(turn.M12, turn.M22)) / Degrees;
 }
@@ -31,15 +32,9 @@ public class Object
   public static void Destroy(Object target, float t = 0) => target?.destroyTime = time + t;
   public static IEnumerable<T> FindObjectsOfType<T>() => GameObject.scene.Where(o => o).SelectMany(o => o.components).OfType<T>();
 
-  public static GameObject Instantiate(GameObject original, Transform parent) {
+  public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) {
     GameObject copy = new() { components = [.. original.components.Select(c => (Component)c.MemberwiseClone())] };
     copy.components.ForEach(component => component.gameObject = copy);
-    copy.transform.parent = parent;
-    return copy;
-  }
-
-  public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) {
-    GameObject copy = Instantiate(original, null);
     (copy.transform.position, copy.transform.rotation) = (position, rotation);
     return copy;
   }
@@ -84,11 +79,11 @@ public class Transform : Component
   public Transform parent;
   public Quaternion localRotation = Quaternion.Identity;
   Vector3 localPosition;
-  public Vector3 forward => Vector3.Transform(Vector3.UnitZ, rotation);
-  public Vector3 right => Vector3.Transform(Vector3.UnitX, rotation);
+  public Vector3 forward => rotation * Vector3.UnitZ;
+  public Vector3 right => rotation * Vector3.UnitX;
   public Vector3 position {
-    get => parent == null ? localPosition : parent.position + Vector3.Transform(localPosition, parent.rotation);
-    set => localPosition = parent == null ? value : Vector3.Transform(value - parent.position, Quaternion.Inverse(parent.rotation));
+    get => parent == null ? localPosition : parent.position + parent.rotation * localPosition;
+    set => localPosition = parent == null ? value : Quaternion.Inverse(parent.rotation) * (value - parent.position);
   }
   public Quaternion rotation {
     get => (parent?.rotation ?? Quaternion.Identity) * localRotation;
@@ -98,12 +93,12 @@ public class Transform : Component
 
 public class Camera : Component { public static Camera main => FindObjectsOfType<Camera>().First(); }
 
-public enum ForceMode { Impulse, Acceleration }
+public enum ForceMode { Impulse, VelocityChange }
 
 public class Rigidbody : Component
 {
   public Vector3 velocity;
-  public void AddForce(Vector3 force, ForceMode mode) => velocity += mode == ForceMode.Impulse ? force : force * 0.02f;
+  public void AddForce(Vector3 force, ForceMode mode) => velocity += force;
 }
 
 public class SpringJoint : Component
@@ -127,7 +122,7 @@ public static class Physics
     float nearest = float.PositiveInfinity;
     foreach (SphereCollider sphere in Object.FindObjectsOfType<SphereCollider>()) {
       Vector3 toCenter = sphere.transform.position - origin;
-      // NaN where the ray misses: it fails every comparison.
+      // On a miss, NaN fails every comparison.
       float along = Vector3.Dot(toCenter, direction), distance = along - MathF.Sqrt(sphere.radius * sphere.radius - toCenter.LengthSquared() + along * along);
       if ((layerMask >> sphere.gameObject.layer & 1) == 1 && distance >= 0 && distance <= Math.Min(nearest, maxDistance)) nearest = distance;
     }
@@ -135,6 +130,8 @@ public static class Physics
     return nearest <= maxDistance;
   }
 }
+
+public static class Time { public const float deltaTime = 0.02f; }
 
 public enum KeyCode { Space, LeftShift }
 
