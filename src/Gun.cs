@@ -19,10 +19,10 @@ public partial class Gun : MonoBehaviour
   /// ten seconds.
   /// </summary>
   void fireGun(){
-    GameObject standarBullet = Instantiate(bulletPrefab, muzzleLocation.position, muzzleLocation.rotation);
-    Rigidbody standardBulletRB = standarBullet.GetComponent<Rigidbody>();
+    GameObject standardBullet = Instantiate(bulletPrefab, muzzleLocation.position, muzzleLocation.rotation);
+    Rigidbody standardBulletRB = standardBullet.GetComponent<Rigidbody>();
     standardBulletRB.AddForce(muzzleLocation.forward*30f, ForceMode.Impulse);
-    Destroy(standarBullet, 10);
+    Destroy(standardBullet, 10);
 
   }
 }
